@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CollisionDestroyer : MonoBehaviour {
+    private void OnTriggerEnter(Collider other)
+    {
+        Destroy(other.gameObject);
+        Destroy(this.gameObject);
+        print("pz");
+    }
+
+}
