@@ -63,7 +63,7 @@ public class hero : MonoBehaviour {
         }
         if(toy<-3.7f)
         {
-            toy =- 3.7f;
+            toy = -3.7f;
         }
         transform.position = new Vector3(tox, toy, 0);
     }
