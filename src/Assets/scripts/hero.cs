@@ -38,13 +38,13 @@ public class hero : MonoBehaviour {
                 Vector3 mp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 Vector3 off = mp - lastmp;
                 transform.position = transform.position + off;
-                checkpostion();
+                checkposition();
             }
             lastmp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
 
     }
-    void checkpostion()
+    void checkposition()
     {
         Vector3 pos = transform.position;
         float tox = pos.x;
