@@ -43,11 +43,11 @@ public class enemy : MonoBehaviour {
         gamemanager._instance.defeng += defeng;
     }
     //敌机与英雄机碰撞则英雄机掉血
-    private void OnTriggerEnter2D(Collider2D cal)
+    private void OnTriggerEnter2D(Collider2D col)
     {
-        if (cal.tag=="hero")
+        if (col.tag=="hero")
         {
-            cal.gameObject.SendMessage("bahit");
+            col.gameObject.SendMessage("bahit");
         }
     }
 }
